@@ -1,0 +1,13 @@
+using System;
+
+/// <summary>
+/// Values start at 1, so the default value 0 names no size.
+/// </summary>
+public enum IronSourceBannerSize {
+	BANNER = 1,
+	LARGE_BANNER = 2,
+	RECTANGLE_BANNER = 3,
+	[Obsolete]
+	TABLET_BANNER = 4,
+	SMART_BANNER = 5
+}

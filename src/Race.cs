@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// This is an empty component with no fields or behaviour.
+/// </summary>
+public class Race : MonoBehaviour {
+}
