@@ -82,7 +82,7 @@ public class AdmobInterstitial : MonoBehaviour {
 				.Build();
 
 		interstitial.LoadAd(request);
-		interstitial.OnAdClosed += this.HandleAdLoaded;
+		interstitial.OnAdLoaded += this.HandleAdLoaded;
 		interstitial.OnAdFailedToLoad += this.HandleAdFailedToLoad;
 		interstitial.OnAdOpening += this.HandleAdOpened;
 		interstitial.OnAdClosed += this.HandleAdClosed;

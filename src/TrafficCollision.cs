@@ -15,7 +15,6 @@ public class TrafficCollision : MonoBehaviour {
 			
 			if(gameObject.name.Equals("waterPlane")){
 				Debug.Log ("water Collision");
-				GameObject.Find("GameController").GetComponent<GameController>().SendMessage("LevelFailed");
 			}else{
 				Debug.Log ("Traffic" + col.gameObject.name);
 				gameObject.GetComponent<hoMove>().enabled=false;

@@ -125,7 +125,7 @@ public class AdTests : SceneTest {
 	}
 
 	[Fact]
-	public void CustomEvents_SendThePlatformAndThePrefsValues() {
+	public void CustomEvents_SendThePlatformAndThePrefsValuesOfTheCheckedOnes() {
 		PlayerPrefs.SetInt("Level", 7);
 		PlayerPrefs.SetFloat("Coins", 250f);
 		PlayerPrefs.SetFloat("Earned", 40f);
@@ -137,6 +137,8 @@ public class AdTests : SceneTest {
 		events.Pref_Name_Currency_Gain_By_Play_ = "Earned";
 		events.Pref_Name_Score_Point_ = "Score";
 		events.Pref_Character_Name_ = "Vehicle";
+		events.is_Level_Number = events.is_Total_Currency = events.is_Currency_Gain_By_Play = true;
+		events.is_Score_Point = events.is_Selected_Character_Name = true;
 		Engine.Frame(0.1f);
 		string platform = "App PlatForm = " + Application.platform + ", ";
 		Assert.Contains("[Analytics] Level Number Of Gameplay: " + platform + "Level Number = 7", Printed);
@@ -144,6 +146,6 @@ public class AdTests : SceneTest {
 		Assert.Contains("[Analytics] Currency Gained By Playing Game: " + platform + "Total Currency = 40", Printed);
 		Assert.Contains("[Analytics] Score-Points In Game: " + platform + "Score-Points = 1200", Printed);
 		Assert.Contains("[Analytics] Character/Car Name: " + platform + "Character-Car Name = Bulldozer", Printed);
-		Assert.Contains("[Analytics] Weapon Name/ID In Game: " + platform + "Weapon Name-ID = " + System.Environment.NewLine, Printed);
+		Assert.DoesNotContain("Weapon Name/ID In Game", Printed);
 	}
 }
