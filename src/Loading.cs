@@ -35,7 +35,7 @@ public class Loading : MonoBehaviour {
         //call function
         Invoke("loadMenuLevel", 2.0f);
         //set screen to always on
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
     void loadMenuLevel() {

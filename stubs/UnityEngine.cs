@@ -548,6 +548,10 @@ namespace UnityEngine {
 		public static int sleepTimeout { get; set; }
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
 	public class SpaceAttribute : Attribute {
 		public SpaceAttribute(float height) {
