@@ -27,11 +27,11 @@ public class Traffic_RayCast : MonoBehaviour {
 	public bool CheckForHit()
 	{
 		RaycastHit hit;
-		Vector3 left = gameObject.transform.TransformDirection(Vector3.forward);
+		Vector3 forward = gameObject.transform.TransformDirection(Vector3.forward);
 
 
-		Debug.DrawRay(gameObject.transform.position, left * 10.0f, Color.red);
-		if (Physics.Raycast(gameObject.transform.position, left, out hit, 10.0f))
+		Debug.DrawRay(gameObject.transform.position, forward * 10.0f, Color.red);
+		if (Physics.Raycast(gameObject.transform.position, forward, out hit, 10.0f))
 		{
 			if(hit.transform.tag == tag)
 			{
