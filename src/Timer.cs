@@ -12,7 +12,6 @@ public class Timer : MonoBehaviour {
 		float minutes;	
 		float seconds;	
 		float miliseconds;	
-		static Dictionary<string, int> en; 	
 
 		void Start()
 		{
