@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty class with no members; the shown scripts never reference it.
+/// Empty class with no members; no script references it.
 /// </summary>
 public class AdNetworkID_Android
 {
